@@ -102,7 +102,7 @@ public class InGameUIControls : MonoBehaviour
 	{
 		checkPause=false;
 		panelLoading.SetActive(true);
-		Application.LoadLevel("Startgame");
+		Application.LoadLevel("StartGame");
 		Time.timeScale=1f;
 	}
 	public void onClickVuKhi()
