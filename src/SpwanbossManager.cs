@@ -132,8 +132,8 @@ public class SpwanbossManager : MonoBehaviour {
 	}
 	public void SpwanSoido()
 	{
-		// Integer Random.Range(1,4) returns 1, 2 or 3, so the n == 4 branch below is never taken.
-		n = Random.Range(1,4);
+		// Integer Random.Range excludes its upper bound, so (1,5) picks one of the four edges.
+		n = Random.Range(1,5);
 		if(n == 1)
 		{
 			x = 10;
