@@ -8,7 +8,7 @@ using System.Collections.Generic;
 public class FileManager
 {
 	public const string KEY_CURRENT_LEVEL = "currentLevel";
-	public const int COUNT_LEVEL = 30;
+	const int COUNT_LEVEL = 30;
 
 	/// <summary>
 	/// The 30 levels; index i holds level i + 1.

@@ -242,6 +242,7 @@ namespace UnityEngine
 			foreach (Component k in g.components.Where(k => !(k is Transform)))
 			{
 				Component n = (Component)k.Copy();
+				if (n is MonoBehaviour b) b.awoken = b.started = false;
 				map[k] = n;
 				c.components.Add(n);
 			}
