@@ -65,11 +65,12 @@ public static class Host
 
 	static float Number(string s) => float.Parse(s, CultureInfo.InvariantCulture);
 
+	static IEnumerable<MonoBehaviour> Scripts() => Engine.SceneObjects().Where(g => g.activeInHierarchy).SelectMany(g => g.GetComponents<MonoBehaviour>());
+
 	// What a button does: the public method of that name on the active behaviours, then the frame goes on.
 	static string Click(string method, string arg)
 	{
-		var targets = Engine.SceneObjects().Where(g => g.activeInHierarchy).SelectMany(g => g.GetComponents<MonoBehaviour>())
-			.Select(b => (b, m: b.GetType().GetMethod(method))).Where(t => t.m != null).ToList();
+		var targets = Scripts().Select(b => (b, m: b.GetType().GetMethod(method))).Where(t => t.m != null).ToList();
 		foreach ((MonoBehaviour b, MethodInfo m) in targets)
 		{
 			object[] args = m.GetParameters().Select(p => arg == null ? Activator.CreateInstance(p.ParameterType) : Convert.ChangeType(arg, p.ParameterType)).ToArray();
@@ -91,8 +92,7 @@ public static class Host
 	{
 		StringBuilder s = new StringBuilder("== " + Scenes.names[Engine.loadedLevel] + (Time.timeScale == 0 ? " (time stopped)" : "") + " ==\n");
 		foreach (GameObject g in Engine.SceneObjects().Where(g => g.transform.parent == null && g.activeInHierarchy)) Describe(g, 0, s);
-		IEnumerable<string> buttons = Engine.SceneObjects().Where(g => g.activeInHierarchy).SelectMany(g => g.GetComponents<MonoBehaviour>())
-			.SelectMany(b => b.GetType().GetMethods(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly))
+		IEnumerable<string> buttons = Scripts().SelectMany(b => b.GetType().GetMethods(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly))
 			.Where(m => !m.Name.StartsWith("OnTrigger")).Select(m => m.Name + string.Concat(m.GetParameters().Select(p => " " + p.ParameterType.Name))).Distinct();
 		return s.Append("buttons: " + string.Join(", ", buttons) + "\n").ToString();
 	}

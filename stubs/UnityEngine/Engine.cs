@@ -21,7 +21,7 @@ namespace UnityEngine
 		internal class Repeat { public MonoBehaviour owner; public string method; public float left, rate; }
 
 		internal static readonly List<GameObject> roots = new List<GameObject>();
-		internal static readonly List<Object> destroyQueue = new List<Object>();
+		internal static readonly List<GameObject> destroyQueue = new List<GameObject>();
 		internal static readonly List<Repeat> invokes = new List<Repeat>();
 		static readonly List<Routine> routines = new List<Routine>();
 		static HashSet<(BoxCollider2D, BoxCollider2D)> touching = new HashSet<(BoxCollider2D, BoxCollider2D)>();
@@ -173,23 +173,21 @@ namespace UnityEngine
 
 		static bool EndOfFrame()
 		{
-			foreach (Object o in destroyQueue.ToList())
+			foreach (GameObject g in destroyQueue)
 			{
-				if (o is GameObject g)
-				{
-					if (g.transform.parent == null) roots.Remove(g); else g.transform.parent.children.Remove(g.transform);
-					foreach (GameObject t in Tree(g)) foreach (Component c in t.components) t.destroyed = c.destroyed = true;
-				}
-				else if (o is Component c)
-				{
-					c.gameObject.components.Remove(c);
-					c.destroyed = true;
-				}
+				if (g.transform.parent == null) roots.Remove(g); else g.transform.parent.children.Remove(g.transform);
+				MarkDestroyed(g);
 			}
 			destroyQueue.Clear();
 			if (loadIn < 0 || loadIn-- > 0) return false;
 			Load(loadIndex);
 			return true;
+		}
+
+		// The object, its children and their components now compare equal to null.
+		static void MarkDestroyed(GameObject g)
+		{
+			foreach (GameObject t in Tree(g)) foreach (Component c in t.components) t.destroyed = c.destroyed = true;
 		}
 
 		internal static AsyncOperation LoadLevel(int index, int frames)
@@ -204,7 +202,7 @@ namespace UnityEngine
 		// Replaces the scene: old objects are destroyed, statics kept, and the host builds the new one.
 		static void Load(int index)
 		{
-			foreach (GameObject g in SceneObjects()) foreach (Component c in g.components) g.destroyed = c.destroyed = true;
+			foreach (GameObject g in roots) MarkDestroyed(g);
 			roots.Clear();
 			routines.Clear();
 			invokes.Clear();

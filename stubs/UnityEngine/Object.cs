@@ -30,7 +30,7 @@ namespace UnityEngine
 			return o;
 		}
 
-		public static void Destroy(Object obj) => Engine.destroyQueue.Add(obj);
+		public static void Destroy(Object obj) => Engine.destroyQueue.Add((GameObject)obj);
 
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 		{
