@@ -24,11 +24,6 @@ public abstract class Play : IDisposable
 
 	protected static T Get<T>(string name) => GameObject.Find(name).GetComponent<T>();
 
-	protected static void Frames(int n)
-	{
-		for (int i = 0; i < n; i++) Engine.Step();
-	}
-
 	// From the start screen into level n; the level has had no frame yet.
 	protected static void EnterLevel(int n)
 	{
