@@ -10,8 +10,14 @@ public static class Scenes
 {
 	public static readonly string[] names = { "StartGame", "Maps", "InGame" };
 
+	// The key and beast prefabs are assets: built once a run, they keep across scene loads what
+	// the scripts do to them.
+	static GameObject key;
+	static GameObject[] walkers, stayers;
+
 	public static void Add()
 	{
+		key = null;
 		SceneManager.AddScene(names[0], StartGame);
 		SceneManager.AddScene(names[1], Maps);
 		SceneManager.AddScene(names[2], InGame);
@@ -183,16 +189,21 @@ public static class Scenes
 
 		Label("keytext", null, "Key").transform.position = new Vector3(7, 4.5f, 0);
 		Label("txtkey1", null, "0/1");
-		GameObject key = Obj("key");
-		key.AddComponent<SpriteRenderer>().sprite = Art("key");
-		key.AddComponent<key_Force>();
-		Engine.Prefab(key);
+		if (key == null)
+		{
+			key = Obj("key");
+			key.AddComponent<SpriteRenderer>().sprite = Art("key");
+			key.AddComponent<key_Force>();
+			Engine.Prefab(key);
+			walkers = new[] { Beast<BossSoiControls>("Soi", 1, key), Beast<Bossdieuhaucontrols>("Dieuhau", 1, key),
+				Beast<BossSoixamControls>("Soixam", 1, key), Beast<BossdaibangControls>("Daibang", 1, key) };
+			stayers = new[] { Beast<BossChonControls>("Chon", 4, key), Beast<BossChuotControls>("Chuot", 4, key) };
+		}
 
 		SpwanbossManager sm = Obj("Spawner").AddComponent<SpwanbossManager>();
 		sm.key_win = key;
-		sm.boss = new[] { Beast<BossSoiControls>("Soi", 1, key), Beast<Bossdieuhaucontrols>("Dieuhau", 1, key),
-			Beast<BossSoixamControls>("Soixam", 1, key), Beast<BossdaibangControls>("Daibang", 1, key) };
-		sm.boss2 = new[] { Beast<BossChonControls>("Chon", 4, key), Beast<BossChuotControls>("Chuot", 4, key) };
+		sm.boss = walkers;
+		sm.boss2 = stayers;
 
 		GameObject hud = Obj("HUD");
 		GameObject goal = Obj("Goal");

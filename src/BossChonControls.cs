@@ -67,10 +67,11 @@ public class BossChonControls : MonoBehaviour
         // value cached at spawn.
         gold_int = PlayerPrefs.GetInt("gold");
 
-        // normalizedTime keeps growing past 1 as the clip loops, so this stays true on every frame
-        // after the 80% point until the delayed destroy runs.
-        if (ani.GetCurrentAnimatorStateInfo(0).normalizedTime >= 0.8f)
+        // normalizedTime keeps growing past 1 as the clip loops; checktho lets the rabbit be taken
+        // once, on the first frame after the 80% point.
+        if (!checktho && ani.GetCurrentAnimatorStateInfo(0).normalizedTime >= 0.8f)
         {
+            checktho = true;
             Tho = GameObject.Find("Tho");
             if (Tho != null)
             {
@@ -132,13 +133,14 @@ public class BossChonControls : MonoBehaviour
     }
 
     bool checkcol;
+    bool checktho;
 
     public void OnTriggerEnter2D(Collider2D coll)
     {
 
 
-        // Only colliders tagged "vukhi" deal damage.
-        if (coll.gameObject.tag == "vukhi")
+        // Only colliders tagged "vukhi" deal damage, and only while the boss lives.
+        if (coll.gameObject.tag == "vukhi" && health_int > 0)
         {
 
             if (health_int > 0)
@@ -154,7 +156,7 @@ public class BossChonControls : MonoBehaviour
             if (health_int <= 0)
             {
                 Destroy(this.gameObject);
-                gold_int += health_fillamount;
+                gold_int = PlayerPrefs.GetInt("gold") + health_fillamount;
                 PlayerPrefs.SetInt("gold", gold_int);
                 PlayerPrefs.Save();
                 QuestionManager.chon_int++;
@@ -162,6 +164,7 @@ public class BossChonControls : MonoBehaviour
                 if (SpwanbossManager.checkkey)
                 {
                     SpwanbossManager.key_int++;
+                    SpwanbossManager.checkkey = false;
                     Instantiate(key_win, this.transform.position, Quaternion.identity);
                 }
 

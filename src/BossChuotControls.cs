@@ -56,10 +56,11 @@ public class BossChuotControls : MonoBehaviour
         // Gold is read again every frame, so the kill reward adds to the current saved total.
         gold_int = PlayerPrefs.GetInt("gold");
 
-        // normalizedTime counts loops as well, so once past 0.8 this holds on every following
-        // frame until the object is destroyed.
-        if (ani.GetCurrentAnimatorStateInfo(0).normalizedTime >= 0.8f)
+        // normalizedTime keeps growing past 1 as the clip loops; checktho lets the rabbit be taken
+        // once, on the first frame after the 80% point.
+        if (!checktho && ani.GetCurrentAnimatorStateInfo(0).normalizedTime >= 0.8f)
         {
+            checktho = true;
             Tho = GameObject.Find("Tho");
             if (Tho != null)
             {
@@ -135,13 +136,14 @@ public class BossChuotControls : MonoBehaviour
     }
 
     bool checkcol;
+    bool checktho;
 
     public void OnTriggerEnter2D(Collider2D coll)
     {
 
 
-        // Only colliders tagged "vukhi" deal damage.
-        if (coll.gameObject.tag == "vukhi")
+        // Only colliders tagged "vukhi" deal damage, and only while the boss lives.
+        if (coll.gameObject.tag == "vukhi" && health_int > 0)
         {
 
             if (health_int > 0)
@@ -157,7 +159,7 @@ public class BossChuotControls : MonoBehaviour
             if (health_int <= 0)
             {
                 Destroy(this.gameObject);
-                gold_int += health_fillamount;
+                gold_int = PlayerPrefs.GetInt("gold") + health_fillamount;
                 PlayerPrefs.SetInt("gold", gold_int);
                 PlayerPrefs.Save();
 
@@ -165,6 +167,7 @@ public class BossChuotControls : MonoBehaviour
                 if (SpwanbossManager.checkkey)
                 {
                     SpwanbossManager.key_int++;
+                    SpwanbossManager.checkkey = false;
                     Instantiate(key_win, this.transform.position, Quaternion.identity);
                 }
 

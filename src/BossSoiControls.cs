@@ -69,7 +69,7 @@ public class BossSoiControls : MonoBehaviour
 
         // The trigger is an exact float match with zero. MoveTowards lands exactly on the target,
         // so this relies on Rom sitting at the origin.
-        if (tdx == 0 && tdy == 0)
+        if (tdx == 0 && tdy == 0 && !checkhunter)
         {
             // Random escape direction. Its components are at most 1 by 0.8, so the speed is at
             // most about 1.28 units per second.
@@ -207,7 +207,7 @@ public class BossSoiControls : MonoBehaviour
     {
 
 
-        if (coll.gameObject.tag == "vukhi")
+        if (coll.gameObject.tag == "vukhi" && health_int > 0)
         {
 
             // Damage only applies while health is positive. Hits that arrive after death has
@@ -223,7 +223,7 @@ public class BossSoiControls : MonoBehaviour
             if (health_int <= 0)
             {
                 // Gold gained equals the starting health.
-                gold_int += health_fillamount;
+                gold_int = PlayerPrefs.GetInt("gold") + health_fillamount;
                 PlayerPrefs.SetInt("gold", gold_int);
                 PlayerPrefs.Save();
                 Destroy(this.gameObject);
@@ -236,6 +236,7 @@ public class BossSoiControls : MonoBehaviour
                 if (SpwanbossManager.checkkey)
                 {
                     SpwanbossManager.key_int++;
+                    SpwanbossManager.checkkey = false;
                     Instantiate(key_win, this.transform.position, Quaternion.identity);
                 }
 
@@ -250,9 +251,9 @@ public class BossSoiControls : MonoBehaviour
         // A zero wait yields one frame before the boss freezes for 0.5 s.
         yield return new WaitForSeconds(0f);
         checkcol = true;
-        ani.StopPlayback();
+        ani.speed = 0;
         yield return new WaitForSeconds(0.5f);
         checkcol = false;
-        ani.StartPlayback();
+        ani.speed = 1;
     }
 }

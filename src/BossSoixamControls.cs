@@ -69,7 +69,7 @@ public class BossSoixamControls : MonoBehaviour
 
         // This is an exact equality test. It works because MoveTowards stops exactly on the
         // target, so Rom has to be at the origin.
-        if (tdx == 0 && tdy == 0)
+        if (tdx == 0 && tdy == 0 && !checkhunter)
         {
             // Random escape direction, at most about 1.28 units per second.
             x = Random.Range(-1f, 1f);
@@ -204,7 +204,7 @@ public class BossSoixamControls : MonoBehaviour
     {
 
 
-        if (coll.gameObject.tag == "vukhi")
+        if (coll.gameObject.tag == "vukhi" && health_int > 0)
         {
 
             // Only living bosses take damage, so extra hits during death are ignored.
@@ -219,7 +219,7 @@ public class BossSoixamControls : MonoBehaviour
             if (health_int <= 0)
             {
                 // Gold gained equals the starting health.
-                gold_int += health_fillamount;
+                gold_int = PlayerPrefs.GetInt("gold") + health_fillamount;
                 PlayerPrefs.SetInt("gold", gold_int);
                 PlayerPrefs.Save();
                 Destroy(this.gameObject);
@@ -232,6 +232,7 @@ public class BossSoixamControls : MonoBehaviour
                 if (SpwanbossManager.checkkey)
                 {
                     SpwanbossManager.key_int++;
+                    SpwanbossManager.checkkey = false;
                     Instantiate(key_win, this.transform.position, Quaternion.identity);
                 }
 
@@ -244,9 +245,9 @@ public class BossSoixamControls : MonoBehaviour
         // A zero wait yields one frame before a 0.5 s freeze.
         yield return new WaitForSeconds(0f);
         checkcol = true;
-        ani.StopPlayback();
+        ani.speed = 0;
         yield return new WaitForSeconds(0.5f);
         checkcol = false;
-        ani.StartPlayback();
+        ani.speed = 1;
     }
 }

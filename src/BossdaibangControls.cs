@@ -75,7 +75,7 @@ public class BossdaibangControls : MonoBehaviour
 
         // An exact float match. It holds because MoveTowards lands exactly on Rom, which must sit
         // at the origin.
-        if (tdx == 0 && tdy == 0)
+        if (tdx == 0 && tdy == 0 && !checkhunter)
         {
             x = Random.Range(-1f, 1f);
             y = Random.Range(-0.8f, 0.8f);
@@ -113,7 +113,7 @@ public class BossdaibangControls : MonoBehaviour
     {
 
 
-        if (coll.gameObject.tag == "vukhi")
+        if (coll.gameObject.tag == "vukhi" && health_int > 0)
         {
 
             // Damage only lands while health is positive.
@@ -128,7 +128,7 @@ public class BossdaibangControls : MonoBehaviour
             if (health_int <= 0)
             {
                 // Gold gained equals the starting health.
-                gold_int += health_fillamount;
+                gold_int = PlayerPrefs.GetInt("gold") + health_fillamount;
                 PlayerPrefs.SetInt("gold", gold_int);
                 PlayerPrefs.Save();
                 Destroy(this.gameObject);
@@ -140,6 +140,7 @@ public class BossdaibangControls : MonoBehaviour
                 if (SpwanbossManager.checkkey)
                 {
                     SpwanbossManager.key_int++;
+                    SpwanbossManager.checkkey = false;
                     Instantiate(key_win, this.transform.position, Quaternion.identity);
                 }
 

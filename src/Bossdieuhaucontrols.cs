@@ -62,10 +62,10 @@ public class Bossdieuhaucontrols : MonoBehaviour
 		{
 			this.gameObject.transform.position=Vector3.MoveTowards(this.gameObject.transform.position,Rom.transform.position,2*Time.deltaTime);
 		}
-		// Runs only when both coordinates are exactly zero. The flight direction vt is picked once
+		// Runs once, when both coordinates are exactly zero. The flight direction vt is picked once
 		// here and stays fixed while fleeing. vtt stores where Tho was, so it can be put back
 		// there.
-		if(tdx==0 && tdy==0)
+		if(tdx==0 && tdy==0 && checkhunter==false)
 		{
 			x=Random.Range(-1.0f,1.0f);
 			y=Random.Range(-0.8f,0.8f);
@@ -105,7 +105,7 @@ public class Bossdieuhaucontrols : MonoBehaviour
 	}
 	public void OnTriggerEnter2D(Collider2D coll)
 	{
-		if(coll.gameObject.tag == "vukhi" )
+		if(coll.gameObject.tag == "vukhi" && health_int>0)
 		{
 			if(health_int>0)
 			{
@@ -120,7 +120,7 @@ public class Bossdieuhaucontrols : MonoBehaviour
 			if(health_int<=0)
 			{
 				// The reward equals the starting health, for example 17 gold at level 1.
-				gold_int+=health_fillamount;
+				gold_int=PlayerPrefs.GetInt("gold")+health_fillamount;
 				PlayerPrefs.SetInt("gold",gold_int);
 				PlayerPrefs.Save();
 				// Destroy takes effect at the end of the frame, so the lines below still run.
@@ -135,6 +135,7 @@ public class Bossdieuhaucontrols : MonoBehaviour
 				if(SpwanbossManager.checkkey==true)
 				{
 					SpwanbossManager.key_int+=1;
+					SpwanbossManager.checkkey=false;
 					Instantiate(key_win, transform.position ,Quaternion.identity);
 				}
 			}
@@ -147,9 +148,9 @@ public class Bossdieuhaucontrols : MonoBehaviour
 		yield return new WaitForSeconds(0f);
 		// Movement stops for 0.5 s after each hit while checkcol is true.
 		checkcol=true;
-		ani.StopPlayback();
+		ani.speed=0;
 		yield return new WaitForSeconds(0.5f);
 		checkcol=false;
-		ani.StartPlayback();
+		ani.speed=1;
 	}
 }

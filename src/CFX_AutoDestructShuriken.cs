@@ -14,9 +14,12 @@ public class CFX_AutoDestructShuriken : MonoBehaviour {
 	IEnumerator CheckIfAlive ()
 	{
 		while(true) {
-			// The loop exits after its first wait, so the object is destroyed 0.5 s after each
-			// enable.
+			// The loop exits after its first wait, so the object is destroyed, or only deactivated
+			// when OnlyDeactivate is set, 0.5 s after each enable.
 			yield return new WaitForSeconds(0.5f);
+			if(OnlyDeactivate)
+				this.gameObject.SetActive(false);
+			else
 						Destroy(this.gameObject);
 					
 					break;

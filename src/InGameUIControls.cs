@@ -59,8 +59,8 @@ public class InGameUIControls : MonoBehaviour
 	{
 		idattack="idAttack"+idvukhi;
 		VuKhi.GetComponent<SpriteRenderer>().sprite=vukhi[idvukhi];
-		// No default is given, so a weapon with no saved key deals 0 damage.
-		attack_int=PlayerPrefs.GetInt(idattack);
+		// A weapon with no saved value deals 5 damage, as weapon 0 does in Start.
+		attack_int=PlayerPrefs.GetInt(idattack,5);
 	}
 	public void onClickShop(bool checkshop)
 	{

@@ -2,8 +2,8 @@ using UnityEngine;
 using System.Collections.Generic;
 
 /// <summary>
-/// Spawns enemies from a random screen edge at a level-dependent rate until the level's count
-/// target is reached.
+/// Spawns enemies from a random screen edge at a level-dependent rate for the whole level. Once the
+/// level's count target is reached, the next kill drops the key.
 /// </summary>
 public class SpwanbossManager : MonoBehaviour {
 	public GameObject[] boss;
@@ -29,6 +29,8 @@ public class SpwanbossManager : MonoBehaviour {
 	void Start () {
 		key_int = 0;
 		checkkey = false;
+		// The prefabs outlive the scene: one that an earlier level switched off spawns again.
+		foreach(GameObject b in boss) b.SetActive(true);
 
 		// j is the enemy count target and delay the spawn interval; integer Random.Range excludes
 		// its upper bound, so level 1 gives j 1 to 4 and delay 1 or 2.
@@ -193,7 +195,7 @@ public class SpwanbossManager : MonoBehaviour {
 		if(idLevel == 7)
 		{
 			// Deactivating the boss prefab asset means instances spawned from it afterwards start
-			// inactive.
+			// inactive, until the next level's Start switches it back on.
 			boss[1].SetActive(false);
 			i = Random.Range(0,boss.Length);
 			obj2 = Instantiate(boss2[k], chon_vector, Quaternion.identity) as GameObject;

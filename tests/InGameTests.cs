@@ -7,6 +7,13 @@ public class InGameTests : Play
 {
 	static string Text(string name) => Get<Text>(name).text;
 
+	// One more beast of that kind, as the spawner makes it.
+	static GameObject Spawn(string kind, float x, float y)
+	{
+		SpwanbossManager sm = Get<SpwanbossManager>("Spawner");
+		return (GameObject)Object.Instantiate(sm.boss.Concat(sm.boss2).First(b => b.name == kind), new Vector3(x, y, 0), Quaternion.identity);
+	}
+
 	[Fact]
 	public void TheGoalPanelHoldsPlayUntilATouchAfterFiftyFrames()
 	{
@@ -38,6 +45,18 @@ public class InGameTests : Play
 	}
 
 	[Fact]
+	public void ABeastKindLevelSevenLeavesOutStillSpawnsInTheNextLevel()
+	{
+		EnterLevel(7);
+		Do("click SpwanSoido", "key Escape", "click OnLevelCLick 5");
+		while (Engine.loadedLevel != 2) Engine.Step();
+		for (int i = 0; i < 30; i++) Do("click SpwanSoido");
+		SpwanbossManager sm = Get<SpwanbossManager>("Spawner");
+		Assert.Contains(sm.ObjG, b => b.name == "Dieuhau(Clone)");
+		Assert.All(sm.ObjG, b => Assert.True(b.activeSelf, b.name));
+	}
+
+	[Fact]
 	public void TheKeyDropsOnceArmedWaitsThenFliesToTheCounter()
 	{
 		StartLevel(1);
@@ -53,7 +72,7 @@ public class InGameTests : Play
 		Assert.Equal(dropped, Find("key(Clone)").transform.position);
 		Do("wait 0.5");
 		Assert.NotEqual(dropped, Find("key(Clone)").transform.position);
-		Do("wait 8");
+		Hunt(() => Find("key(Clone)") == null, 8);
 		Assert.Null(Find("key(Clone)"));
 	}
 
@@ -107,6 +126,55 @@ public class InGameTests : Play
 		Do("wait 0.02");
 		Assert.True(chon == null);
 		Assert.Equal(12, PlayerPrefs.GetInt("gold"));
+	}
+
+	[Fact]
+	public void AHitPausesAWalkersClipForHalfASecond()
+	{
+		StartLevel(1);
+		foreach (string kind in new[] { "Soi", "Soixam", "Dieuhau" })
+		{
+			GameObject beast = Spawn(kind, 4, -3);
+			Animator clip = beast.GetComponent<Animator>();
+			Strike(beast);
+			Do("wait 0.02");
+			Assert.Equal(0, clip.speed);
+			Do("wait 0.5");
+			Assert.Equal(1, clip.speed);
+			Object.Destroy(beast);
+		}
+	}
+
+	[Fact]
+	public void AKillPaysCountsAndDropsTheKeyOnce()
+	{
+		StartLevel(1);
+		InGameUIControls.attack_int = 100;
+		BoxCollider2D weapon = Get<BoxCollider2D>("vukhi");
+		foreach (string kind in new[] { "Chon", "Chuot", "Soi" })
+		{
+			PlayerPrefs.SetInt("gold", 0);
+			SpwanbossManager.key_int = 0;
+			SpwanbossManager.checkkey = true;
+			int kills = QuestionManager.chon_int + QuestionManager.soido_int;
+			// Two weapon colliders entering in the step of the kill.
+			dynamic beast = Spawn(kind, 4, -3).GetComponent<MonoBehaviour>();
+			beast.OnTriggerEnter2D(weapon);
+			beast.OnTriggerEnter2D(weapon);
+			Assert.Equal(12, PlayerPrefs.GetInt("gold"));
+			Assert.Equal(1, SpwanbossManager.key_int);
+			Assert.Equal(kind == "Chuot" ? kills : kills + 1, QuestionManager.chon_int + QuestionManager.soido_int);
+		}
+
+		// Two beasts on one spot, killed by one strike once the key is armed.
+		SpwanbossManager.key_int = 0;
+		SpwanbossManager.checkkey = false;
+		for (int i = 0; i < 300 && !SpwanbossManager.checkkey; i++) Engine.Step();
+		GameObject[] pair = { Spawn("Chon", -1, -3), Spawn("Chon", -1, -3) };
+		Strike(pair[0]);
+		Do("wait 0.02");
+		Assert.True(pair[0] == null && pair[1] == null);
+		Assert.Equal(1, SpwanbossManager.key_int);
 	}
 
 	[Fact]
@@ -177,6 +245,8 @@ public class InGameTests : Play
 		PlayerPrefs.SetInt("gold", 3000);
 		StartLevel(1);
 		Assert.False(Get<Image>("Weapon1").enabled);
+		Do("click onClickCheckVuKhi 0");
+		Assert.Equal(5, InGameUIControls.attack_int);
 		Do("click onClickShop true");
 		Assert.Equal(0, Time.timeScale);
 		Do("click onClickOnLockItem 1", "click onClickBuy", "click onClickOnLockItem1", "click onClickUpgare", "click onClickUpAttack");

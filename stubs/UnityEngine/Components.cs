@@ -49,10 +49,6 @@ namespace UnityEngine
 		}
 
 		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) => new AnimatorStateInfo { normalizedTime = normalizedTime };
-
-		// Playback mode belongs to the animation recorder; normal play goes on.
-		public void StopPlayback() { }
-		public void StartPlayback() { }
 	}
 
 	public class AudioSource : Behaviour
