@@ -63,9 +63,6 @@ public class BossChonControls : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Gold is read again every frame, so a kill adds to the latest saved total rather than a
-        // value cached at spawn.
-        gold_int = PlayerPrefs.GetInt("gold");
 
         // normalizedTime keeps growing past 1 as the clip loops; checktho lets the rabbit be taken
         // once, on the first frame after the 80% point.

@@ -53,8 +53,6 @@ public class BossChuotControls : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Gold is read again every frame, so the kill reward adds to the current saved total.
-        gold_int = PlayerPrefs.GetInt("gold");
 
         // normalizedTime keeps growing past 1 as the clip loops; checktho lets the rabbit be taken
         // once, on the first frame after the 80% point.

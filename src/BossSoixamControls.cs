@@ -59,8 +59,6 @@ public class BossSoixamControls : MonoBehaviour
     void Update()
     {
 
-        // Gold is read again each frame, so the kill reward adds to the latest saved total.
-        gold_int = PlayerPrefs.GetInt("gold");
         tdx = this.gameObject.transform.position.x;
         tdy = this.gameObject.transform.position.y;
         // The boss is frozen while checkcol is set and stops homing once it is hunting. It walks

@@ -64,8 +64,6 @@ public class BossdaibangControls : MonoBehaviour
     void Update()
     {
 
-        // Gold is read again each frame, so the kill reward adds to the current saved total.
-        gold_int = PlayerPrefs.GetInt("gold");
 
 
         tdx = this.gameObject.transform.position.x;

@@ -55,7 +55,6 @@ public class Bossdieuhaucontrols : MonoBehaviour
 	// Update is called once per frame
 	void Update ()
 	{
-		gold_int=PlayerPrefs.GetInt("gold");
 		tdx=this.gameObject.transform.position.x;
 		tdy=this.gameObject.transform.position.y;
 		if(checkhunter==false && checkcol==false)
