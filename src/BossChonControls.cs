@@ -145,7 +145,7 @@ public class BossChonControls : MonoBehaviour
                 StartCoroutine(colll());
                 health_obj.SetActive(true);
                 health_int = health_int - InGameUIControls.attack_int;
-                health_IMG.fillAmount = (float)health_int / (float)health_fillamount;
+                health_IMG.fillAmount = (float)health_int / health_fillamount;
             }
 
             // This is checked after the damage step, so the killing hit is handled in the same

@@ -149,7 +149,7 @@ public class BossChuotControls : MonoBehaviour
                 StartCoroutine(colll());
                 health_obj.SetActive(true);
                 health_int = health_int - InGameUIControls.attack_int;
-                health_IMG.fillAmount = (float)health_int / (float)health_fillamount;
+                health_IMG.fillAmount = (float)health_int / health_fillamount;
             }
 
             // This is evaluated after the damage step, so the fatal hit is processed at once. Gold

@@ -211,7 +211,7 @@ public class BossSoixamControls : MonoBehaviour
                 StartCoroutine(colll());
                 health_obj.SetActive(true);
                 health_int = health_int - InGameUIControls.attack_int;
-                health_IMG.fillAmount = (float)health_int / (float)health_fillamount;
+                health_IMG.fillAmount = (float)health_int / health_fillamount;
             }
 
             if (health_int <= 0)

@@ -113,7 +113,7 @@ public class Bossdieuhaucontrols : MonoBehaviour
 				// Example: with 17 health and attack_int 5, health drops to 12 and the bar fills
 				// to 12/17, about 0.71.
 				health_int-=InGameUIControls.attack_int;
-				health_IMG.fillAmount=(float)health_int/(float)health_fillamount;
+				health_IMG.fillAmount=(float)health_int/health_fillamount;
 			}
 
 			if(health_int<=0)
