@@ -18,8 +18,6 @@ public class BossChonControls : MonoBehaviour
 
     private int idLevel;
 
-    private int gold_int;
-
     public Image health_IMG;
 
     public GameObject health_obj;
@@ -153,8 +151,7 @@ public class BossChonControls : MonoBehaviour
             if (health_int <= 0)
             {
                 Destroy(this.gameObject);
-                gold_int = PlayerPrefs.GetInt("gold") + health_fillamount;
-                PlayerPrefs.SetInt("gold", gold_int);
+                PlayerPrefs.SetInt("gold", PlayerPrefs.GetInt("gold") + health_fillamount);
                 PlayerPrefs.Save();
                 QuestionManager.chon_int++;
 

@@ -16,8 +16,6 @@ public class BossChuotControls : MonoBehaviour
 
     private int idLevel;
 
-    private int gold_int;
-
     public Image health_IMG;
 
     public GameObject health_obj;
@@ -157,8 +155,7 @@ public class BossChuotControls : MonoBehaviour
             if (health_int <= 0)
             {
                 Destroy(this.gameObject);
-                gold_int = PlayerPrefs.GetInt("gold") + health_fillamount;
-                PlayerPrefs.SetInt("gold", gold_int);
+                PlayerPrefs.SetInt("gold", PlayerPrefs.GetInt("gold") + health_fillamount);
                 PlayerPrefs.Save();
 
                

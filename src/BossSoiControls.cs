@@ -28,8 +28,6 @@ public class BossSoiControls : MonoBehaviour
 
     private int idLevel;
 
-    private int gold_int;
-
     public Image health_IMG;
 
     public GameObject health_obj;
@@ -221,8 +219,7 @@ public class BossSoiControls : MonoBehaviour
             if (health_int <= 0)
             {
                 // Gold gained equals the starting health.
-                gold_int = PlayerPrefs.GetInt("gold") + health_fillamount;
-                PlayerPrefs.SetInt("gold", gold_int);
+                PlayerPrefs.SetInt("gold", PlayerPrefs.GetInt("gold") + health_fillamount);
                 PlayerPrefs.Save();
                 Destroy(this.gameObject);
                 QuestionManager.soido_int++;

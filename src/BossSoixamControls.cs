@@ -28,8 +28,6 @@ public class BossSoixamControls : MonoBehaviour
 
     private int idLevel;
 
-    private int gold_int;
-
     public Image health_IMG;
 
     public GameObject health_obj;
@@ -217,8 +215,7 @@ public class BossSoixamControls : MonoBehaviour
             if (health_int <= 0)
             {
                 // Gold gained equals the starting health.
-                gold_int = PlayerPrefs.GetInt("gold") + health_fillamount;
-                PlayerPrefs.SetInt("gold", gold_int);
+                PlayerPrefs.SetInt("gold", PlayerPrefs.GetInt("gold") + health_fillamount);
                 PlayerPrefs.Save();
                 Destroy(this.gameObject);
                 QuestionManager.soixam_int++;

@@ -28,8 +28,6 @@ public class BossdaibangControls : MonoBehaviour
 
     private int idLevel;
 
-    private int gold_int;
-
     public Image health_IMG;
 
     public GameObject health_obj;
@@ -126,8 +124,7 @@ public class BossdaibangControls : MonoBehaviour
             if (health_int <= 0)
             {
                 // Gold gained equals the starting health.
-                gold_int = PlayerPrefs.GetInt("gold") + health_fillamount;
-                PlayerPrefs.SetInt("gold", gold_int);
+                PlayerPrefs.SetInt("gold", PlayerPrefs.GetInt("gold") + health_fillamount);
                 PlayerPrefs.Save();
                 Destroy(this.gameObject);
                 QuestionManager.daibang_int++;

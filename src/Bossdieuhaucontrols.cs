@@ -18,7 +18,6 @@ public class Bossdieuhaucontrols : MonoBehaviour
 	public int health_int;
 	public int health_fillamount;
 	int idLevel;
-	int gold_int;
 	public Image health_IMG;
 	public GameObject health_obj;
 	public GameObject key_win;
@@ -119,8 +118,7 @@ public class Bossdieuhaucontrols : MonoBehaviour
 			if(health_int<=0)
 			{
 				// The reward equals the starting health, for example 17 gold at level 1.
-				gold_int=PlayerPrefs.GetInt("gold")+health_fillamount;
-				PlayerPrefs.SetInt("gold",gold_int);
+				PlayerPrefs.SetInt("gold",PlayerPrefs.GetInt("gold")+health_fillamount);
 				PlayerPrefs.Save();
 				// Destroy takes effect at the end of the frame, so the lines below still run.
 				Destroy(gameObject);
