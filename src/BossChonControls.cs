@@ -77,7 +77,7 @@ public class BossChonControls : MonoBehaviour
             }
             if (Tho == null)
             {
-                StartCoroutine(dietho1());
+                StartCoroutine(dieAlone());
             }
         }
     }
@@ -121,7 +121,7 @@ public class BossChonControls : MonoBehaviour
 
     }
 
-    IEnumerator dietho1()
+    IEnumerator dieAlone()
     {
         yield return new WaitForSeconds(0.3f);
         Destroy(this.gameObject);
@@ -140,7 +140,7 @@ public class BossChonControls : MonoBehaviour
 
             if (health_int > 0)
             {
-                StartCoroutine(colll());
+                StartCoroutine(freezeOnHit());
                 health_obj.SetActive(true);
                 health_int = health_int - InGameUIControls.attack_int;
                 health_IMG.fillAmount = (float)health_int / health_fillamount;
@@ -170,7 +170,7 @@ public class BossChonControls : MonoBehaviour
 
 
     }
-    IEnumerator colll()
+    IEnumerator freezeOnHit()
     {
         // A zero wait still yields until the next frame. After that, the animation freezes for 0.5
         // s.

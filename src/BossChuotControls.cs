@@ -67,7 +67,7 @@ public class BossChuotControls : MonoBehaviour
             }
             if (Tho == null)
             {
-                StartCoroutine(dietho1());
+                StartCoroutine(dieAlone());
             }
         }
     }
@@ -125,7 +125,7 @@ public class BossChuotControls : MonoBehaviour
 
     }
 
-    IEnumerator dietho1()
+    IEnumerator dieAlone()
     {
         yield return new WaitForSeconds(0.3f);
         Destroy(this.gameObject);
@@ -144,7 +144,7 @@ public class BossChuotControls : MonoBehaviour
 
             if (health_int > 0)
             {
-                StartCoroutine(colll());
+                StartCoroutine(freezeOnHit());
                 health_obj.SetActive(true);
                 health_int = health_int - InGameUIControls.attack_int;
                 health_IMG.fillAmount = (float)health_int / health_fillamount;
@@ -174,7 +174,7 @@ public class BossChuotControls : MonoBehaviour
 
 
     }
-    IEnumerator colll()
+    IEnumerator freezeOnHit()
     {
         // A zero wait defers to the next frame. After that, the animation is frozen for 0.5 s.
         yield return new WaitForSeconds(0f);

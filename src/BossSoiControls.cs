@@ -210,7 +210,7 @@ public class BossSoiControls : MonoBehaviour
             // started are ignored.
             if (health_int > 0)
             {
-                StartCoroutine(colll());
+                StartCoroutine(freezeOnHit());
                 health_obj.SetActive(true);
                 health_int = health_int - InGameUIControls.attack_int;
                 health_IMG.fillAmount = (float)health_int / health_fillamount;
@@ -241,7 +241,7 @@ public class BossSoiControls : MonoBehaviour
 
     bool checkcol;
 
-    IEnumerator colll()
+    IEnumerator freezeOnHit()
     {
         // A zero wait yields one frame before the boss freezes for 0.5 s.
         yield return new WaitForSeconds(0f);

@@ -206,7 +206,7 @@ public class BossSoixamControls : MonoBehaviour
             // Only living bosses take damage, so extra hits during death are ignored.
             if (health_int > 0)
             {
-                StartCoroutine(colll());
+                StartCoroutine(freezeOnHit());
                 health_obj.SetActive(true);
                 health_int = health_int - InGameUIControls.attack_int;
                 health_IMG.fillAmount = (float)health_int / health_fillamount;
@@ -235,7 +235,7 @@ public class BossSoixamControls : MonoBehaviour
         }
     }
 
-    IEnumerator colll()
+    IEnumerator freezeOnHit()
     {
         // A zero wait yields one frame before a 0.5 s freeze.
         yield return new WaitForSeconds(0f);

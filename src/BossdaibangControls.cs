@@ -115,7 +115,7 @@ public class BossdaibangControls : MonoBehaviour
             // Damage only lands while health is positive.
             if (health_int > 0)
             {
-                StartCoroutine(colll());
+                StartCoroutine(freezeOnHit());
                 health_obj.SetActive(true);
                 health_int = health_int - InGameUIControls.attack_int;
                 health_IMG.fillAmount = (float)health_int / health_fillamount;
@@ -143,7 +143,7 @@ public class BossdaibangControls : MonoBehaviour
         }
     }
 
-    IEnumerator colll()
+    IEnumerator freezeOnHit()
     {
         // A zero wait yields one frame. After that, the animation and movement stop for 0.5 s.
         yield return new WaitForSeconds(0f);

@@ -107,7 +107,7 @@ public class Bossdieuhaucontrols : MonoBehaviour
 		{
 			if(health_int>0)
 			{
-				StartCoroutine(colll());
+				StartCoroutine(freezeOnHit());
 				health_obj.SetActive(true);
 				// Example: with 17 health and attack_int 5, health drops to 12 and the bar fills
 				// to 12/17, about 0.71.
@@ -139,7 +139,7 @@ public class Bossdieuhaucontrols : MonoBehaviour
 		}
 	}
 
-	IEnumerator colll()
+	IEnumerator freezeOnHit()
 	{
 		// A zero wait still resumes only on the next frame.
 		yield return new WaitForSeconds(0f);

@@ -24,13 +24,13 @@ public class vukhiControls : MonoBehaviour {
 			soundattack.Play();
 			sound.Play();
 			ani.Play("vukhi");
-			StartCoroutine(starr());
+			StartCoroutine(backToStart());
 			Instantiate(eff,coll.transform.position,Quaternion.identity);
 
 		}
 	
 	}
-	IEnumerator starr()
+	IEnumerator backToStart()
 	{
 		// Holds the hit animation 0.15 seconds before returning to the "Start" state.
 		yield return new WaitForSeconds(0.15f);
