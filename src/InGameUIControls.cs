@@ -7,7 +7,7 @@ public class InGameUIControls : MonoBehaviour
 {
 	public GameObject panelShowVukhi;
 	public bool checkShowVuKhi;
-	string clock;
+	string idlock;
 	string idattack;
 	int lockint;
 	public static bool checkPause;
@@ -41,8 +41,8 @@ public class InGameUIControls : MonoBehaviour
 		// switched on, never off.
 		for(int i=0;i<5;++i)
 		{
-			clock="lock"+i;
-			lockint=PlayerPrefs.GetInt(clock);
+			idlock="lock"+i;
+			lockint=PlayerPrefs.GetInt(idlock);
 			if(lockint==1)
 			{
 				btvukhi[i].GetComponent<Image>().enabled=true;

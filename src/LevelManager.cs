@@ -17,20 +17,19 @@ public class LevelManager : MonoBehaviour
 	// Use this for initialization
 	void Start ()
 	{
-		OpenClock();
+		OpenLock();
 		// This fixes the aspect at 1280/800 = 1.6.
 		Camera.main.aspect=width/height;
 	}
 
-	void OpenClock()
+	void OpenLock()
 	{
 		List<LevelComplete> listLevelComplete=FileManager.GetAllLevelComplete();
 		
 		// Level i maps to allButton[i], so there must be at least as many buttons as saved levels.
 		for(int i=0;i<listLevelComplete.Count;i++)
 		{
-			LevelComplete temp=listLevelComplete[i];
-			if(temp.isLevelComplete==true)
+			if(listLevelComplete[i].isLevelComplete==true)
 			{
 				Image[] pic=allButton[i].GetComponentsInChildren<Image>();
 				Text txt=allButton[i].GetComponentInChildren<Text>();

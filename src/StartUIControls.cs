@@ -62,14 +62,14 @@ public class StartUIControls : MonoBehaviour {
 		panelSetting.SetActive(false);
 		panelMenu.GetComponent<Animator>().speed = 1;
 	}
-	public void onClickExit(bool check1)
+	public void onClickExit(bool check)
 	{
-		if(check1 == true)
+		if(check == true)
 		{
 			panelExit.SetActive(true);
 			panelMenu.GetComponent<Animator>().speed = 0;
 		}
-		if(check1 == false)
+		if(check == false)
 		{
 			panelExit.SetActive(false);
 			panelMenu.GetComponent<Animator>().speed = 1;
