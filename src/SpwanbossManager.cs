@@ -10,9 +10,9 @@ public class SpwanbossManager : MonoBehaviour {
 	public GameObject[] boss2;
 
 	float x,y;
-	int n,i,j;
+	int edge,idboss,spawnsForKey;
 	int idLevel;
-	int k;
+	int idboss2;
 	public float delay;
 	public GameObject key_win;
 	public GameObject obj,obj2;
@@ -32,81 +32,82 @@ public class SpwanbossManager : MonoBehaviour {
 		// The prefabs outlive the scene: one that an earlier level switched off spawns again.
 		foreach(GameObject b in boss) b.SetActive(true);
 
-		// j is the enemy count target and delay the spawn interval; integer Random.Range excludes
-		// its upper bound, so level 1 gives j 1 to 4 and delay 1 or 2.
+		// spawnsForKey is the enemy count target and delay the spawn interval; integer
+		// Random.Range excludes its upper bound, so level 1 gives spawnsForKey 1 to 4 and delay 1
+		// or 2.
 		if(idLevel == 1)
 		{
-			j = Random.Range(1,5);
+			spawnsForKey = Random.Range(1,5);
 			delay = Random.Range(1,3);
 		}
 		if(idLevel == 2)
 		{
-			j = Random.Range(1,10);
+			spawnsForKey = Random.Range(1,10);
 			delay = Random.Range(1,3);
 		}
 		if( idLevel == 3 || idLevel == 4 || idLevel == 7 || idLevel == 29)
 		{
-			j = Random.Range(1,20);
+			spawnsForKey = Random.Range(1,20);
 			delay = Random.Range(3,5);
 		}
 		if( idLevel == 5)
 		{
-			j = Random.Range(1,25);
+			spawnsForKey = Random.Range(1,25);
 			delay = Random.Range(1,2);
 		}
 		if( idLevel == 6)
 		{
-			j = Random.Range(1,30);
+			spawnsForKey = Random.Range(1,30);
 			delay = Random.Range(1,3);
 		}
 		if( idLevel == 8)
 		{
-			j = Random.Range(1,40);
+			spawnsForKey = Random.Range(1,40);
 			delay = Random.Range(1,3);
 		}
 		if( idLevel == 9 || idLevel == 11 || idLevel == 18 || idLevel == 19)
 		{
-			j = Random.Range(1,50);
+			spawnsForKey = Random.Range(1,50);
 			delay = Random.Range(1,2);
 		}
 		if( idLevel == 10 || idLevel == 12 || idLevel == 16 )
 		{
-			j = Random.Range(1,60);
+			spawnsForKey = Random.Range(1,60);
 			delay = Random.Range(1,5);
 		}
 		if( idLevel == 13 || idLevel == 17 || idLevel == 22 || idLevel == 24)
 		{
-			j = Random.Range(1,80);
+			spawnsForKey = Random.Range(1,80);
 			delay = Random.Range(1,2);
 		}
 		if( idLevel == 14)
 		{
-			j = Random.Range(1,70);
+			spawnsForKey = Random.Range(1,70);
 			delay = Random.Range(2,3);
 		}
 		if( idLevel == 15)
 		{
-			j = Random.Range(1,90);
+			spawnsForKey = Random.Range(1,90);
 			delay = Random.Range(2,4);
 		}
 		if( idLevel == 20 || idLevel == 21 || idLevel == 26 )
 		{
-			j = Random.Range(1,100);
+			spawnsForKey = Random.Range(1,100);
 			delay = Random.Range(1,3);
 		}
 		if( idLevel == 23 || idLevel == 27 || idLevel == 28)
 		{
-			j = Random.Range(1,120);
+			spawnsForKey = Random.Range(1,120);
 			delay = Random.Range(1,2);
 		}
 		if( idLevel == 25)
 		{
-			j = Random.Range(1,85);
+			spawnsForKey = Random.Range(1,85);
 			delay = Random.Range(1,2);
 		}
 		if( idLevel == 30)
 		{
-			j = Random.Range(1,150);
+			spawnsForKey = Random.Range(1,150);
 			delay = Random.Range(1,2);
 		}
 
@@ -115,8 +116,9 @@ public class SpwanbossManager : MonoBehaviour {
 	}
 	void Update()
 	{
-		// checkkey turns true only once j enemies have spawned and no key has been collected yet.
-		if(ObjG.Count >= j)
+		// checkkey turns true only once spawnsForKey enemies have spawned and no key has been
+		// collected yet.
+		if(ObjG.Count >= spawnsForKey)
 		{
 			if(key_int >= 1)
 			{
@@ -127,7 +129,7 @@ public class SpwanbossManager : MonoBehaviour {
 				checkkey = true;
 			}
 		}
-		if(ObjG.Count < j)
+		if(ObjG.Count < spawnsForKey)
 		{
 			checkkey = false;
 		}
@@ -135,8 +137,8 @@ public class SpwanbossManager : MonoBehaviour {
 	public void SpwanSoido()
 	{
 		// Integer Random.Range excludes its upper bound, so (1,5) picks one of the four edges.
-		n = Random.Range(1,5);
-		if(n == 1)
+		edge = Random.Range(1,5);
+		if(edge == 1)
 		{
 			x = 10;
 			y = Random.Range(-6,6);
@@ -144,146 +146,146 @@ public class SpwanbossManager : MonoBehaviour {
 			// position.
 			chon_vector = new Vector3(-1.6f,0,0);
 		}
-		if(n == 2)
+		if(edge == 2)
 		{
 			x = -10;
 			y = Random.Range(-6,6);
 			chon_vector = new Vector3(1.6f,0,0);
 		}
-		if(n == 3)
+		if(edge == 3)
 		{
 			y =6;
 			x = Random.Range(-10,10);
 			chon_vector = new Vector3(0,1f,0);
 		}
-		if(n == 4)
+		if(edge == 4)
 		{
 			y = -6;
 			x = Random.Range(-10,10);
 			chon_vector = new Vector3(0,-1f,0);
 		}
-		// k is picked every call, even for levels that do not spawn a boss2 enemy.
-		k = Random.Range(0,boss2.Length);
+		// idboss2 is picked every call, even for levels that do not spawn a boss2 enemy.
+		idboss2 = Random.Range(0,boss2.Length);
 		if(idLevel == 1)
 		{
-			i =0;
-			obj2 = Instantiate(boss2[k], chon_vector, Quaternion.identity) as GameObject;
+			idboss =0;
+			obj2 = Instantiate(boss2[idboss2], chon_vector, Quaternion.identity) as GameObject;
 			ObjG.Add(obj2);
 		}
 		if(idLevel == 2 || idLevel == 3)
 		{
 			// Shrinking the upper bound leaves the last entries of boss out of the pick for that
 			// level.
-			i = Random.Range(0,boss.Length - 2);
-			obj2 = Instantiate(boss2[k], chon_vector, Quaternion.identity) as GameObject;
+			idboss = Random.Range(0,boss.Length - 2);
+			obj2 = Instantiate(boss2[idboss2], chon_vector, Quaternion.identity) as GameObject;
 			ObjG.Add(obj2);
 		}
 		if(idLevel == 4)
 		{
-			i = Random.Range(0,boss.Length - 1);
-			obj2 = Instantiate(boss2[k], chon_vector, Quaternion.identity) as GameObject;
+			idboss = Random.Range(0,boss.Length - 1);
+			obj2 = Instantiate(boss2[idboss2], chon_vector, Quaternion.identity) as GameObject;
 			ObjG.Add(obj2);
 		}
 		if(idLevel == 5)
 		{
-			i = Random.Range(0,boss.Length - 1);
+			idboss = Random.Range(0,boss.Length - 1);
 		}
 		if(idLevel == 6)
 		{
-			i = Random.Range(1,boss.Length);
+			idboss = Random.Range(1,boss.Length);
 		}
 		if(idLevel == 7)
 		{
 			// Deactivating the boss prefab asset means instances spawned from it afterwards start
 			// inactive, until the next level's Start switches it back on.
 			boss[1].SetActive(false);
-			i = Random.Range(0,boss.Length);
-			obj2 = Instantiate(boss2[k], chon_vector, Quaternion.identity) as GameObject;
+			idboss = Random.Range(0,boss.Length);
+			obj2 = Instantiate(boss2[idboss2], chon_vector, Quaternion.identity) as GameObject;
 			ObjG.Add(obj2);
 		}
 		if(idLevel == 8)
 		{
 			boss[2].SetActive(false);
-			i = Random.Range(0,boss.Length);
-			obj2 = Instantiate(boss2[k], chon_vector, Quaternion.identity) as GameObject;
+			idboss = Random.Range(0,boss.Length);
+			obj2 = Instantiate(boss2[idboss2], chon_vector, Quaternion.identity) as GameObject;
 			ObjG.Add(obj2);
 		}
 		if(idLevel == 9 || idLevel == 15 )
 		{
-			i = Random.Range(0,boss.Length);
+			idboss = Random.Range(0,boss.Length);
 		}
 		if(idLevel == 10 || idLevel == 16 || idLevel == 17 || idLevel == 20 || idLevel == 27 || idLevel == 29 || idLevel == 30)
 		{
-			i = Random.Range(0,boss.Length);
-			obj2 = Instantiate(boss2[k], chon_vector, Quaternion.identity) as GameObject;
+			idboss = Random.Range(0,boss.Length);
+			obj2 = Instantiate(boss2[idboss2], chon_vector, Quaternion.identity) as GameObject;
 			ObjG.Add(obj2);
 		}
 		if(idLevel == 11)
 		{
-			i = Random.Range(1,boss.Length - 1);
+			idboss = Random.Range(1,boss.Length - 1);
 		}
 		if(idLevel == 12 || idLevel == 24)
 		{
 			boss[2].SetActive(false);
-			i = Random.Range(1,boss.Length);
-			obj2 = Instantiate(boss2[k], chon_vector, Quaternion.identity) as GameObject;
+			idboss = Random.Range(1,boss.Length);
+			obj2 = Instantiate(boss2[idboss2], chon_vector, Quaternion.identity) as GameObject;
 			ObjG.Add(obj2);
 		}
 		if(idLevel == 13 )
 		{
 			boss[1].SetActive(false);
-			i = Random.Range(0,boss.Length - 1);
+			idboss = Random.Range(0,boss.Length - 1);
 		}
 		if(idLevel == 14 )
 		{
 			boss[2].SetActive(false);
-			i = Random.Range(0,boss.Length);
+			idboss = Random.Range(0,boss.Length);
 		}
 		if(idLevel == 18 )
 		{
 			boss[1].SetActive(false);
-			i = Random.Range(0,boss.Length);
-			obj2 = Instantiate(boss2[k], chon_vector, Quaternion.identity) as GameObject;
+			idboss = Random.Range(0,boss.Length);
+			obj2 = Instantiate(boss2[idboss2], chon_vector, Quaternion.identity) as GameObject;
 			ObjG.Add(obj2);
 		}
 		if(idLevel == 19 )
 		{
-			i = Random.Range(1,boss.Length);
-			obj2 = Instantiate(boss2[k], chon_vector, Quaternion.identity) as GameObject;
+			idboss = Random.Range(1,boss.Length);
+			obj2 = Instantiate(boss2[idboss2], chon_vector, Quaternion.identity) as GameObject;
 			ObjG.Add(obj2);
 		}
 		if(idLevel == 21 )
 		{
-			i = Random.Range(2,boss.Length);
+			idboss = Random.Range(2,boss.Length);
 		}
 		if(idLevel == 22)
 		{
-			i = Random.Range(1,boss.Length - 1);
-			obj2 = Instantiate(boss2[k], chon_vector, Quaternion.identity) as GameObject;
+			idboss = Random.Range(1,boss.Length - 1);
+			obj2 = Instantiate(boss2[idboss2], chon_vector, Quaternion.identity) as GameObject;
 			ObjG.Add(obj2);
 		}
 		if(idLevel == 23 || idLevel == 26)
 		{
 			boss[1].SetActive(false);
-			i = Random.Range(0,boss.Length);
+			idboss = Random.Range(0,boss.Length);
 		}
 		if(idLevel == 25)
 		{
 			boss[2].SetActive(false);
-			i = Random.Range(1,boss.Length);
-			obj2 = Instantiate(boss2[k], chon_vector, Quaternion.identity) as GameObject;
+			idboss = Random.Range(1,boss.Length);
+			obj2 = Instantiate(boss2[idboss2], chon_vector, Quaternion.identity) as GameObject;
 			ObjG.Add(obj2);
 		}
 		if(idLevel == 28)
 		{
 			boss[1].SetActive(false);
-			i = Random.Range(0,boss.Length-1);
+			idboss = Random.Range(0,boss.Length-1);
 		}
 		// The spawner itself moves to the edge point, and the boss enemy spawns there.
 		transform.position = new Vector3(x,y,0);
-		// Levels outside the listed ones keep i at 0, so they spawn boss[0].
-		obj = Instantiate(boss[i], transform.position,Quaternion.identity) as GameObject;
-		// ObjG counts every spawn, including boss2 enemies, against j.
+		// Levels outside the listed ones keep idboss at 0, so they spawn boss[0].
+		obj = Instantiate(boss[idboss], transform.position,Quaternion.identity) as GameObject;
+		// ObjG counts every spawn, including boss2 enemies, against spawnsForKey.
 		ObjG.Add(obj);
 	}
 	
