@@ -105,7 +105,6 @@ public class QuestionManager : MonoBehaviour
 
         // If no volume has been saved yet, the volume defaults to 1.
         music.volume = PlayerPrefs.GetFloat("music", 1);
-        music.volume = PlayerPrefs.GetFloat("music", 1);
         soundWin.volume = PlayerPrefs.GetFloat("sound", 1);
         soundGameOver.volume = PlayerPrefs.GetFloat("sound", 1);
         // Both result sounds are stopped so neither plays until its one-shot Play call in Update.
