@@ -122,7 +122,7 @@ public static class Scenes
 		LevelManager lm = levels.AddComponent<LevelManager>();
 		lm.saovang = Art("saovang");
 		lm.allButton = new GameObject[30];
-		for (int i = 0; i < 30; i++)
+		for (int i = 0; i < lm.allButton.Length; i++)
 		{
 			GameObject b = lm.allButton[i] = Obj("Level" + (i + 1), levels);
 			b.AddComponent<Image>().sprite = Art("level");
@@ -162,7 +162,7 @@ public static class Scenes
 		MainCamera(true);
 		Obj("Rom").AddComponent<SpriteRenderer>().sprite = Art("rom");
 		float[] x = { -0.8f, 0.8f, 0, -0.5f, 0.5f }, y = { 0, 0, 0.7f, -0.7f, -0.7f };
-		for (int i = 0; i < 5; i++)
+		for (int i = 0; i < x.Length; i++)
 		{
 			GameObject tho = Obj("Tho", null, true, x[i], y[i]);
 			tho.AddComponent<BoxCollider2D>().size = new Vector2(0.5f, 0.5f);
@@ -233,7 +233,7 @@ public static class Scenes
 		g.vukhi = new Sprite[5];
 		g.panelShowVukhi = Obj("WeaponPanel", ui);
 		g.panelShowVukhi.AddComponent<Animator>();
-		for (int i = 0; i < 5; i++)
+		for (int i = 0; i < g.vukhi.Length; i++)
 		{
 			g.vukhi[i] = Art("vukhi" + i);
 			Image b = Picture("Weapon" + i, g.panelShowVukhi, "vukhi" + i);
