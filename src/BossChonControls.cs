@@ -138,13 +138,10 @@ public class BossChonControls : MonoBehaviour
         if (coll.gameObject.tag == "vukhi" && health_int > 0)
         {
 
-            if (health_int > 0)
-            {
-                StartCoroutine(freezeOnHit());
-                health_obj.SetActive(true);
-                health_int = health_int - InGameUIControls.attack_int;
-                health_IMG.fillAmount = (float)health_int / health_fillamount;
-            }
+            StartCoroutine(freezeOnHit());
+            health_obj.SetActive(true);
+            health_int = health_int - InGameUIControls.attack_int;
+            health_IMG.fillAmount = (float)health_int / health_fillamount;
 
             // This is checked after the damage step, so the killing hit is handled in the same
             // call. The gold awarded equals the starting health.

@@ -142,13 +142,10 @@ public class BossChuotControls : MonoBehaviour
         if (coll.gameObject.tag == "vukhi" && health_int > 0)
         {
 
-            if (health_int > 0)
-            {
-                StartCoroutine(freezeOnHit());
-                health_obj.SetActive(true);
-                health_int = health_int - InGameUIControls.attack_int;
-                health_IMG.fillAmount = (float)health_int / health_fillamount;
-            }
+            StartCoroutine(freezeOnHit());
+            health_obj.SetActive(true);
+            health_int = health_int - InGameUIControls.attack_int;
+            health_IMG.fillAmount = (float)health_int / health_fillamount;
 
             // This is evaluated after the damage step, so the fatal hit is processed at once. Gold
             // gained equals the starting health.

@@ -208,13 +208,10 @@ public class BossSoiControls : MonoBehaviour
 
             // Damage only applies while health is positive. Hits that arrive after death has
             // started are ignored.
-            if (health_int > 0)
-            {
-                StartCoroutine(freezeOnHit());
-                health_obj.SetActive(true);
-                health_int = health_int - InGameUIControls.attack_int;
-                health_IMG.fillAmount = (float)health_int / health_fillamount;
-            }
+            StartCoroutine(freezeOnHit());
+            health_obj.SetActive(true);
+            health_int = health_int - InGameUIControls.attack_int;
+            health_IMG.fillAmount = (float)health_int / health_fillamount;
 
             if (health_int <= 0)
             {

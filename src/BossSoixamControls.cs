@@ -204,13 +204,10 @@ public class BossSoixamControls : MonoBehaviour
         {
 
             // Only living bosses take damage, so extra hits during death are ignored.
-            if (health_int > 0)
-            {
-                StartCoroutine(freezeOnHit());
-                health_obj.SetActive(true);
-                health_int = health_int - InGameUIControls.attack_int;
-                health_IMG.fillAmount = (float)health_int / health_fillamount;
-            }
+            StartCoroutine(freezeOnHit());
+            health_obj.SetActive(true);
+            health_int = health_int - InGameUIControls.attack_int;
+            health_IMG.fillAmount = (float)health_int / health_fillamount;
 
             if (health_int <= 0)
             {

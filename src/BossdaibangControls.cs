@@ -113,13 +113,10 @@ public class BossdaibangControls : MonoBehaviour
         {
 
             // Damage only lands while health is positive.
-            if (health_int > 0)
-            {
-                StartCoroutine(freezeOnHit());
-                health_obj.SetActive(true);
-                health_int = health_int - InGameUIControls.attack_int;
-                health_IMG.fillAmount = (float)health_int / health_fillamount;
-            }
+            StartCoroutine(freezeOnHit());
+            health_obj.SetActive(true);
+            health_int = health_int - InGameUIControls.attack_int;
+            health_IMG.fillAmount = (float)health_int / health_fillamount;
 
             if (health_int <= 0)
             {

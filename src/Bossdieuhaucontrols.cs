@@ -105,15 +105,12 @@ public class Bossdieuhaucontrols : MonoBehaviour
 	{
 		if(coll.gameObject.tag == "vukhi" && health_int>0)
 		{
-			if(health_int>0)
-			{
-				StartCoroutine(freezeOnHit());
-				health_obj.SetActive(true);
-				// Example: with 17 health and attack_int 5, health drops to 12 and the bar fills
-				// to 12/17, about 0.71.
-				health_int-=InGameUIControls.attack_int;
-				health_IMG.fillAmount=(float)health_int/health_fillamount;
-			}
+			StartCoroutine(freezeOnHit());
+			health_obj.SetActive(true);
+			// Example: with 17 health and attack_int 5, health drops to 12 and the bar fills
+			// to 12/17, about 0.71.
+			health_int-=InGameUIControls.attack_int;
+			health_IMG.fillAmount=(float)health_int/health_fillamount;
 
 			if(health_int<=0)
 			{
